@@ -266,7 +266,7 @@ namespace FilterConfig
             List<string> classes = classCache.allClassifiedIdsGet();
 
             //Create ClashSet XML config path
-            string pathToClashSetConfigFolder = Path.Combine(m_directories.installDirectory(), @"Configurations\Clash\Selections");
+            string pathToClashSetConfigFolder = Path.Combine(m_directories.installDirectory(), Path.Combine("Configurations", "Clash", "Selections"));
 
             foreach (String className in classes)
             {

@@ -23,7 +23,7 @@ namespace FilterConfig.Modules
 
         }
 
-        internal string FilterConfigPath { get { return @"Configurations\Clash\Filters"; } }
+        internal string FilterConfigPath { get { return Path.Combine("Configurations", "Clash", "Filters"); } }
 
         public void vCollisionFilterGet(Directories directories, Admin classificationAdmin, weldavik.bridge.filterConfiguration.CollisionFilterNet collisionFilter)
         {
@@ -111,7 +111,7 @@ namespace FilterConfig.Modules
                         // Every source id of the "ClashSetProfessionMapping" mapping is looked up
                         // as a file named "<id>.xml" under the install selections folder. Ids
                         // without a file are skipped without any message.
-                        string tmpFileFullPath = Path.Combine(tmpSelectionSet, @"Configurations\Clash\Selections", tmpFilterClass + ".xml");
+                        string tmpFileFullPath = Path.Combine(tmpSelectionSet, Path.Combine("Configurations", "Clash", "Selections"), tmpFilterClass + ".xml");
                         if (System.IO.File.Exists(tmpFileFullPath))
                         {
                             XDocument tmpXmlDocument;
