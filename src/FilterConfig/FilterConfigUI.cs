@@ -634,9 +634,13 @@ namespace FilterConfig
                         break;
                 }
                 // After editing the last row, the current cell moves back to the first value cell.
+                // The flag is raised while moving: under Mono the move commits the edit again and
+                // would re-enter this handler.
                 if (m_dataGridView.CurrentCell.RowIndex == m_dataGridView.Rows.Count - 1)
                 {
+                    m_boUpdatingDataGridView = true;
                     m_dataGridView.CurrentCell = m_dataGridView.Rows[0].Cells[1];
+                    m_boUpdatingDataGridView = false;
                 }
             }
             catch
