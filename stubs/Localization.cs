@@ -1,7 +1,7 @@
 /*
  * Stand-in for the host program's localization. The host is not rebuilt; this reads a plain
- * strings file with one line per text: section, key and text separated by tabs. Empty lines and
- * lines starting with '#' are ignored. A missing key gives an empty string.
+ * strings file with one line per text: section, key and text separated by tabs; other lines are
+ * ignored. A missing key gives an empty string.
  */
 using System;
 using System.Collections.Generic;
@@ -23,9 +23,9 @@ namespace weldavik.bridge
             foreach (string sLine in File.ReadAllLines(sStringsFilePath))
             {
                 string[] parts = sLine.Split(new[] { '\t' }, 3);
-                if (parts.Length == 3 && !sLine.StartsWith("#"))
+                if (parts.Length == 3)
                 {
-                    m_texts[parts[0] + "\t" + parts[1]] = parts[2].Replace("\\n", "\n");
+                    m_texts[parts[0] + "\t" + parts[1]] = parts[2];
                 }
             }
         }
