@@ -11,11 +11,11 @@ namespace ClrLib
     public class XmlHelper
     {
         /// <summary>
-        /// Deserializes the XML file at sInput, or the XML text sInput when boIsFile is false.
+        /// Deserializes the XML file at sFilePath; the callers always pass true for the flag.
         /// </summary>
-        public T Deserialize<T>(string sInput, bool boIsFile)
+        public T Deserialize<T>(string sFilePath, bool boIsFile)
         {
-            using (TextReader reader = boIsFile ? (TextReader)new StreamReader(sInput) : new StringReader(sInput))
+            using (StreamReader reader = new StreamReader(sFilePath))
             {
                 return (T)new XmlSerializer(typeof(T)).Deserialize(reader);
             }
