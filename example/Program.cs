@@ -68,6 +68,7 @@ namespace ExampleHost
             };
 
             vShowCurrentFilter();
+            Application.ThreadException += (sender, e) => Console.WriteLine(e.Exception);
             Application.Run(mainWindow);
         }
     }
