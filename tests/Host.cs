@@ -62,6 +62,12 @@ sealed class Host : IDisposable
         File.Copy(Path.Combine(FiltersDir(Install), "WallsVsOpenings.xml"), UserFile(sName));
     }
 
+    /// <summary>A user set whose root element has no children.</summary>
+    public void vAddEmptyUserSet(string sName)
+    {
+        File.WriteAllText(UserFile(sName), "<FilterConfiguration xmlns='http://www.weldavik-cad.com/schemas/filterconfiguration/1'/>");
+    }
+
     public void vSetDefaultFilter(string sName)
     {
         File.WriteAllText(Path.Combine(FiltersDir(User), "DefaultFilter.dat"), sName);
@@ -74,6 +80,22 @@ sealed class Host : IDisposable
         Module.displayUI(Admin, Localization, Directories, null, null, () => Runs++, () => Helps++);
         Ui = Application.OpenForms.OfType<FilterConfigUI>().Last();
         return Ui;
+    }
+
+    /// <summary>
+    /// Opens the dialog on an install folder without default sets, adds a set with New and deletes
+    /// it: the list is left empty while the deleted set's trees and grid are still shown.
+    /// </summary>
+    public void vOpenAndDeleteEverySet()
+    {
+        foreach (string sFile in Directory.GetFiles(FiltersDir(Install)))
+        {
+            File.Delete(sFile);
+        }
+        Open();
+        Modal.Answer(() => Get<Button>("m_buttonNew").PerformClick(), Modal.Name("Fresh"));
+        Modal.Answer(() => Get<ToolStripMenuItem>("deleteToolStripMenuItem").PerformClick(), Modal.Yes);
+        Assert.Equal(0, List.Items.Count);
     }
 
     public T Get<T>(string sField)

@@ -41,12 +41,24 @@ public class JobTests
         {
             File.Copy(Path.Combine(Host.FiltersDir(host.Install), "WallsVsOpenings.xml"), Path.Combine(Host.FiltersDir(host.Install), "NoText.xml"));
             host.vAddUserSet("Mine");
+            host.vAddEmptyUserSet("Empty");
             host.vSetDefaultFilter("Mine");
             host.Open();
 
-            Assert.Equal(new[] { "All against structure", "Mine", "Walls against openings" }, Texts(host.List, item => true));
+            Assert.Equal(new[] { "All against structure", "Empty", "Mine", "Walls against openings" }, Texts(host.List, item => true));
             Assert.Equal(new[] { "All against structure", "Walls against openings" }, Texts(host.List, item => item.Font.Bold));
             Assert.Equal("Mine", host.List.SelectedItems[0].Text);
+        }
+
+        using (Host host = new Host())
+        {
+            File.WriteAllText(Path.Combine(host.Install, "Configurations", "Clash", "Selections", "Framing.xml"), "<Selection><Item>IfcBeam");
+
+            var texts = Modal.Answer(() => host.Open(), Modal.Ok);
+
+            Assert.StartsWith("System.Xml.XmlException", texts.Single());
+            Assert.Equal(2, host.List.Items.Count);
+            Assert.Empty(Host.Node(host.Ui.TreeViewLeft(), "Framing").Nodes);
         }
     }
 
@@ -97,6 +109,18 @@ public class JobTests
             FilterConfigTreeView kept = host.Ui.getSelectedConfiguration().TreeViews()[(int)EDirection.eOut];
             Assert.Equal(new[] { "Architecture", "Walls", "Wall", "Curtain wall", "Openings", "Door", "Window" }, CheckedTexts(kept));
         }
+
+        using (Host host = new Host())
+        {
+            host.vOpenAndDeleteEverySet();
+
+            Host.Node(host.Ui.TreeViewLeft(), "Walls").Checked = true;
+            Host.Node(host.Ui.TreeViewLeft(), "Openings").Checked = true;
+            Host.Node(host.Ui.TreeViewRight(), "Walls").Checked = true;
+
+            Assert.True(Host.Node(host.Ui.TreeViewLeft(), "IfcDoor").Checked);
+            Assert.True(Host.Node(host.Ui.TreeViewRight(), "IfcWall").Checked);
+        }
     }
 
     [Fact]
@@ -115,6 +139,13 @@ public class JobTests
             Assert.Equal(new[] { "Invalid input: enter a number" }, texts);
             Assert.Equal("0 mm", host.Grid.Rows[1].Cells[1].Value);
             Assert.Equal(0.0125, host.Ui.getSelectedConfiguration().Settings.Distance, 12);
+        }
+
+        using (Host host = new Host())
+        {
+            host.vOpenAndDeleteEverySet();
+
+            Assert.Empty(Modal.Answer(() => host.vTypeInGrid(0, "7 mm")));
         }
     }
 
@@ -181,6 +212,13 @@ public class JobTests
             copy.Settings.Distance = 1;
             Assert.True(Host.Node(source.TreeViews()[0], "IfcWall").Checked);
             Assert.Equal(0.005, source.Settings.Distance);
+        }
+
+        using (Host host = new Host())
+        {
+            host.vOpenAndDeleteEverySet();
+
+            Assert.Empty(Modal.Answer(() => host.Get<Button>("m_buttonDuplicate").PerformClick()));
         }
     }
 
@@ -321,6 +359,17 @@ public class JobTests
             Assert.True(host.Ui.IsDisposed);
             Assert.Equal(1, host.Runs);
         }
+
+        using (Host host = new Host())
+        {
+            host.vOpenAndDeleteEverySet();
+
+            host.Get<Button>("m_btnRun").PerformClick();
+
+            Assert.Equal("", File.ReadAllText(Path.Combine(Host.FiltersDir(host.User), "DefaultFilter.dat")));
+            Assert.True(host.Ui.IsDisposed);
+            Assert.Equal(1, host.Runs);
+        }
     }
 
     [Fact]
@@ -354,6 +403,12 @@ public class JobTests
             Assert.Equal(new[] { "IfcBeam", "IfcColumn" }, filter.filterSetsGet()[1]);
             Assert.Equal(2, filter.filterSetsGet().Count);
             Assert.Equal(new[] { 0.01, 0.05, 0.02 }, new[] { filter.tolerances().Distance, filter.tolerances().MinPipeSize, filter.tolerances().MinCableDiameter });
+
+            host.vAddEmptyUserSet("Empty");
+            host.vSetDefaultFilter("Empty");
+            CollisionFilterNet empty = new CollisionFilterNet();
+            host.Module.vCollisionFilterGet(host.Directories, host.Admin, empty);
+            Assert.Empty(empty.filterSetsGet());
         }
     }
 

@@ -283,7 +283,7 @@ namespace FilterConfig
             {
                 if (!File.Exists(m_sFilePath))
                 {
-                    throw new FileNotFoundException();
+                    throw new FileNotFoundException(null, m_sFilePath);
                 }
 
                 XDocument doc = XDocument.Load(m_sFilePath);

@@ -37,8 +37,8 @@ namespace FilterConfig
         {
             ClrLib.XmlHelper xmlHelper = new ClrLib.XmlHelper();
             var filterConfiguration = xmlHelper.Deserialize<FilterConfiguration>(xmlPath, true);
-            // A root element with no children leaves Items null, and the loop would then throw.
-            foreach (var item in filterConfiguration.Items)
+            // A root element with no children leaves Items null; the defaults are then kept.
+            foreach (var item in filterConfiguration.Items ?? new object[0])
             {
                 var tolerance = item as FilterConfigurationTolerance;
                 if (tolerance != null)

@@ -251,8 +251,8 @@ namespace FilterConfig
 
         /// <summary>
         /// Builds root "All", then profession and discipline nodes (Tag false), then leaf classes
-        /// (Tag true) read from each discipline's selection file. Returns null if any selection
-        /// file is malformed.
+        /// (Tag true) read from each discipline's selection file. A malformed selection file is
+        /// reported and its discipline gets no classes.
         /// </summary>
         private TreeNode InitializeDefaultTreeViewStructure()
         {
@@ -312,7 +312,7 @@ namespace FilterConfig
                     catch (XmlException ex)
                     {
                         MessageBox.Show(ex.ToString(), m_localization.localize("FilterConfig", "ERROR"), MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        return null;
+                        continue;
                     }
 
                     //Add classes (not ruleClasses and structureElements) according to selection-file

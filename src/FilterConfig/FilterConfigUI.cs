@@ -80,12 +80,12 @@ namespace FilterConfig
 
         /// <summary>
         /// The chosen filter name is set before saving, so that name is saved as the initial
-        /// configuration. The form is disposed before the check runs, and the check runs
-        /// synchronously.
+        /// configuration; with no filter selected, that name is empty. The form is disposed before
+        /// the check runs, and the check runs synchronously.
         /// </summary>
         private void m_btnRun_Click(object sender, EventArgs e)
         {
-            m_controller.InitialConfigurationFileName = getSelectedConfiguration().sFileName();
+            m_controller.InitialConfigurationFileName = sGetSelectedFilterName();
             m_controller.SaveAllConfigurations();
 
             Dispose();
@@ -237,14 +237,17 @@ namespace FilterConfig
         /// <summary>
         /// The handler is detached while vAfterCheckNode runs, so check changes made on other nodes
         /// do not re-enter it. The tree is then copied into the selected configuration's in-side
-        /// tree.
+        /// tree, if a configuration is selected.
         /// </summary>
         private void m_tvConfig1_AfterCheck(object sender, TreeViewEventArgs e)
         {
             m_tvConfig1.AfterCheck -= new TreeViewEventHandler(m_tvConfig1_AfterCheck);
             m_controller.vAfterCheckNode(e.Node, true);
             Configuration confCurrent = getSelectedConfiguration();
-            m_controller.CopyTreeNodes(m_tvConfig1, confCurrent.TreeViews()[(int)EDirection.eIn]);
+            if (confCurrent != null)
+            {
+                m_controller.CopyTreeNodes(m_tvConfig1, confCurrent.TreeViews()[(int)EDirection.eIn]);
+            }
             m_tvConfig1.AfterCheck += new TreeViewEventHandler(m_tvConfig1_AfterCheck);
         }
 
@@ -257,7 +260,10 @@ namespace FilterConfig
             m_tvConfig2.AfterCheck -= new TreeViewEventHandler(m_tvConfig2_AfterCheck);
             m_controller.vAfterCheckNode(e.Node, true);
             Configuration confCurrent = getSelectedConfiguration();
-            m_controller.CopyTreeNodes(m_tvConfig2, confCurrent.TreeViews()[(int)EDirection.eOut]);
+            if (confCurrent != null)
+            {
+                m_controller.CopyTreeNodes(m_tvConfig2, confCurrent.TreeViews()[(int)EDirection.eOut]);
+            }
             m_tvConfig2.AfterCheck += new TreeViewEventHandler(m_tvConfig2_AfterCheck);
         }
 
@@ -561,7 +567,10 @@ namespace FilterConfig
 
         private void m_buttonDuplicate_Click(object sender, EventArgs e)
         {
-            duplicateToolStripMenuItem_Click(sender, e);
+            if (getSelectedConfiguration() != null)
+            {
+                duplicateToolStripMenuItem_Click(sender, e);
+            }
         }
 
         #region DataGridView
@@ -605,11 +614,11 @@ namespace FilterConfig
 
         /// <summary>
         /// Writes an edited value into the selected configuration. It does nothing while
-        /// updateDataGridView is writing the cells.
+        /// updateDataGridView is writing the cells, or when no configuration is selected.
         /// </summary>
         private void m_dataGridView_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
-            if (m_boUpdatingDataGridView)
+            if (m_boUpdatingDataGridView || getSelectedConfiguration() == null)
             {
                 return;
             }
@@ -684,10 +693,11 @@ namespace FilterConfig
         /// <summary>
         /// Rewrites all three cells from the stored settings, so a cell always ends in the
         /// "&lt;number&gt; mm" form after an edit. A rejected entry shows the stored value again.
+        /// With no configuration selected, the cells are left as they are.
         /// </summary>
         private void m_dataGridView_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
-            if (m_boUpdatingDataGridView)
+            if (m_boUpdatingDataGridView || getSelectedConfiguration() == null)
             {
                 return;
             }

@@ -38,7 +38,7 @@ namespace FilterConfig.Modules
             // Items mixes filter sets and tolerance entries. Each filter-set entry adds exactly
             // one list to filterSets, in file order, and an entry that is neither kind contributes
             // nothing.
-            foreach (object tmpObjectTnstance in filterConfiguration.Items)
+            foreach (object tmpObjectTnstance in filterConfiguration.Items ?? new object[0])
             {
                 //Filter set//
                 FilterConfigurationFilterSet filterConfigSet = tmpObjectTnstance as FilterConfigurationFilterSet;
