@@ -38,10 +38,10 @@ namespace FilterConfig.Modules
             // Items mixes filter sets and tolerance entries. Each filter-set entry adds exactly
             // one list to filterSets, in file order, and an entry that is neither kind contributes
             // nothing.
-            foreach (object tmpObjectTnstance in filterConfiguration.Items ?? new object[0])
+            foreach (object tmpObjectInstance in filterConfiguration.Items ?? new object[0])
             {
                 //Filter set//
-                FilterConfigurationFilterSet filterConfigSet = tmpObjectTnstance as FilterConfigurationFilterSet;
+                FilterConfigurationFilterSet filterConfigSet = tmpObjectInstance as FilterConfigurationFilterSet;
                 // filterSet is one reused buffer. It is cleared here and its contents are copied
                 // into the new list, so earlier sets are not changed by later ones.
                 if (filterConfigSet != null)
@@ -78,7 +78,7 @@ namespace FilterConfig.Modules
                 }
 
                 //Tolerances//
-                FilterConfigurationTolerance filterConfigTolerance = tmpObjectTnstance as FilterConfigurationTolerance;
+                FilterConfigurationTolerance filterConfigTolerance = tmpObjectInstance as FilterConfigurationTolerance;
                 if (filterConfigTolerance != null)
                 {
                     // Each tolerance entry overwrites the previous values, so when several are
@@ -107,11 +107,11 @@ namespace FilterConfig.Modules
                     foreach (string tmpFilterClass in sourceIds)
                     {
                         //Selection set file//
-                        string tmpSelectionSet = directories.installDirectory();
+                        string tmpInstallDirectory = directories.installDirectory();
                         // Every source id of the "ClashSetProfessionMapping" mapping is looked up
                         // as a file named "<id>.xml" under the install selections folder. Ids
                         // without a file are skipped without any message.
-                        string tmpFileFullPath = Path.Combine(tmpSelectionSet, Path.Combine("Configurations", "Clash", "Selections"), tmpFilterClass + ".xml");
+                        string tmpFileFullPath = Path.Combine(tmpInstallDirectory, Path.Combine("Configurations", "Clash", "Selections"), tmpFilterClass + ".xml");
                         if (System.IO.File.Exists(tmpFileFullPath))
                         {
                             XDocument tmpXmlDocument;
@@ -188,16 +188,16 @@ namespace FilterConfig.Modules
             string tmpConfigName = getPreviouslyExecutedFilterConfigFileName(directories);
 
             //User//
-            string hardcodedFilterFile = Path.Combine(directories.userDirectories()[0], FilterConfigPath, tmpConfigName + ".xml");
+            string filterFilePath = Path.Combine(directories.userDirectories()[0], FilterConfigPath, tmpConfigName + ".xml");
             //Install//
-            if (!File.Exists(hardcodedFilterFile)) {
+            if (!File.Exists(filterFilePath)) {
                 // This uses the same user-then-install order as getFilterName. That keeps the
                 // displayed name consistent with the configuration that is actually loaded.
-                hardcodedFilterFile = Path.Combine(directories.installDirectory(), FilterConfigPath, tmpConfigName + ".xml");
+                filterFilePath = Path.Combine(directories.installDirectory(), FilterConfigPath, tmpConfigName + ".xml");
             }
 
             //Return default empty Filter configuration (no classes to filter)//
-            if (!File.Exists(hardcodedFilterFile)) {
+            if (!File.Exists(filterFilePath)) {
                 FilterConfiguration tmpEmptyFilterCfg = new FilterConfiguration();
                 // The empty array lets callers iterate Items without a null check. The collision
                 // filter then receives no filter sets and keeps its existing tolerances.
@@ -207,7 +207,7 @@ namespace FilterConfig.Modules
             }
 
             // Deserialization errors are not caught here and propagate to the caller.
-            return new XmlHelper().Deserialize<FilterConfiguration>(hardcodedFilterFile, true);
+            return new XmlHelper().Deserialize<FilterConfiguration>(filterFilePath, true);
         }
 
         //Get previously executed filter configuration file name//
