@@ -154,10 +154,9 @@ namespace FilterConfig
             {
                 if (File.Exists(m_sFilePath))
                 {
-                    var ns = "http://www.weldavik-cad.com/schemas/filterconfiguration/1";
-                    XNamespace aw = ns;
+                    XNamespace ns = "http://www.weldavik-cad.com/schemas/filterconfiguration/1";
                     XDocument doc = XDocument.Load(m_sFilePath);
-                    foreach (var el in doc.Descendants(aw + "Description"))
+                    foreach (var el in doc.Descendants(ns + "Description"))
                     {
                         el.SetValue(m_settings.Description);
                     }
@@ -180,8 +179,8 @@ namespace FilterConfig
 
             if (!m_boDefaultConfiguration)
             {                
-                XDocument writer = generateXmlDocument(findTagsInCheckedNodes(m_treeViews[0]), findTagsInCheckedNodes(m_treeViews[1]));
-                writer.Save(m_sFilePath);
+                XDocument doc = generateXmlDocument(findTagsInCheckedNodes(m_treeViews[0]), findTagsInCheckedNodes(m_treeViews[1]));
+                doc.Save(m_sFilePath);
             }     
         }
 
@@ -223,17 +222,17 @@ namespace FilterConfig
         {
             XDocument doc = new XDocument();
             doc.Declaration = new XDeclaration("1.0", "utf-8", null);
-            XNamespace aw = "http://www.weldavik-cad.com/schemas/filterconfiguration/1";
+            XNamespace ns = "http://www.weldavik-cad.com/schemas/filterconfiguration/1";
 
             // Writes xsi and xsd namespace declarations on the root element.
-            XElement mainRoot = new XElement(aw + "FilterConfiguration",
+            XElement mainRoot = new XElement(ns + "FilterConfiguration",
                 new XAttribute(XNamespace.Xmlns + "xsi", "http://www.w3.org/2001/XMLSchema-instance"),
                 new XAttribute(XNamespace.Xmlns + "xsd", "http://www.w3.org/2001/XMLSchema"));
             doc.Add(mainRoot);
             
-            XElement tree1Root = new XElement(aw + "FilterSet");
+            XElement tree1Root = new XElement(ns + "FilterSet");
             mainRoot.Add(tree1Root);
-            XElement tree2Root = new XElement(aw + "FilterSet");
+            XElement tree2Root = new XElement(ns + "FilterSet");
             mainRoot.Add(tree2Root);
 
             //Create and add XML elements from first treeview
@@ -241,7 +240,7 @@ namespace FilterConfig
             {
                 foreach (String tag in filterSets1)
                 {
-                    XElement node = new XElement(aw + "Class", tag);
+                    XElement node = new XElement(ns + "Class", tag);
                     tree1Root.Add(node);
                 }
             }
@@ -251,23 +250,23 @@ namespace FilterConfig
             {
                 foreach (String tag in filterSets2)
                 {
-                    XElement node = new XElement(aw + "Class", tag);
+                    XElement node = new XElement(ns + "Class", tag);
                     tree2Root.Add(node);
                 }
             }
 
-            XElement toleranceRoot = new XElement(aw + "Tolerance");
+            XElement toleranceRoot = new XElement(ns + "Tolerance");
             mainRoot.Add(toleranceRoot);
-            XElement distance = new XElement(aw + "Distance", m_settings.Distance);
-            XElement pipeDiameter = new XElement(aw + "MinPipeDiameter", m_settings.MinPipeDiameter);
-            XElement cableDiameter = new XElement(aw + "MinCableDiameter", m_settings.MinCableDiameter);
+            XElement distance = new XElement(ns + "Distance", m_settings.Distance);
+            XElement pipeDiameter = new XElement(ns + "MinPipeDiameter", m_settings.MinPipeDiameter);
+            XElement cableDiameter = new XElement(ns + "MinCableDiameter", m_settings.MinCableDiameter);
             toleranceRoot.Add(distance);
             toleranceRoot.Add(pipeDiameter);
             toleranceRoot.Add(cableDiameter);
 
-            XElement settingsRoot = new XElement(aw + "Settings");
+            XElement settingsRoot = new XElement(ns + "Settings");
             mainRoot.Add(settingsRoot);
-            XElement description = new XElement(aw + "Description", m_settings.Description);
+            XElement description = new XElement(ns + "Description", m_settings.Description);
             settingsRoot.Add(description);
 
             return doc;
