@@ -82,10 +82,9 @@ namespace FilterConfig
                     Directory.CreateDirectory(m_sPathToFilterConfigurations);
                 }
 
-                String sNewName = value;
                 // Stores the name of the initially selected set in DefaultFilter.dat, overwriting
                 // any previous content.
-                File.WriteAllText(Path.Combine(m_sPathToFilterConfigurations, "DefaultFilter.dat"), sNewName);
+                File.WriteAllText(Path.Combine(m_sPathToFilterConfigurations, "DefaultFilter.dat"), value);
             }
         }
 
@@ -263,28 +262,28 @@ namespace FilterConfig
             TreeNode rootNode = new TreeNode(m_localization.localize("FilterConfig", "ROOT_NODE_TEXT"), index, index);
             rootNode.Name = "All";
             rootNode.Tag = !isUserCheck;
-            List<string> classes = classCache.allClassifiedIdsGet();
+            List<string> professions = classCache.allClassifiedIdsGet();
 
             //Create ClashSet XML config path
             string pathToClashSetConfigFolder = Path.Combine(m_directories.installDirectory(), Path.Combine("Configurations", "Clash", "Selections"));
 
-            foreach (String className in classes)
+            foreach (String profession in professions)
             {
                 //Professions (Structure, ARK, etc.)
-                TreeNode node = new TreeNode(m_localization.localize("ClashProfessions", className), index, index);
-                node.Tag = !isUserCheck;
-                List<string> sources = classCache.pSourceIdsGet(className);
+                TreeNode professionNode = new TreeNode(m_localization.localize("ClashProfessions", profession), index, index);
+                professionNode.Tag = !isUserCheck;
+                List<string> sources = classCache.pSourceIdsGet(profession);
                 foreach (String source in sources)
                 {
                     //Add disciplines
                     String displayName = m_localization.localize("ClashDisciplines", source);
-                    TreeNode nodeA = new TreeNode(displayName);
-                    nodeA.Name = source;
-                    nodeA.Text = displayName;
-                    nodeA.ImageIndex = index;
-                    nodeA.SelectedImageIndex = index;
-                    nodeA.Tag = !isUserCheck;
-                    node.Nodes.Add(nodeA);
+                    TreeNode disciplineNode = new TreeNode(displayName);
+                    disciplineNode.Name = source;
+                    disciplineNode.Text = displayName;
+                    disciplineNode.ImageIndex = index;
+                    disciplineNode.SelectedImageIndex = index;
+                    disciplineNode.Tag = !isUserCheck;
+                    professionNode.Nodes.Add(disciplineNode);
 
                     string pathToClashSetConfigFile = null;
                     if (pathToClashSetConfigFolder != null)
@@ -298,7 +297,7 @@ namespace FilterConfig
                         //Add "missing" note
                         TreeNode child = new TreeNode(source + " (Not found in Clash\\Selections\\)", index, index);
                         child.Tag = !isUserCheck;       //set to false, so that it is not disabled when selection in Configurations occurs.
-                        nodeA.Nodes.Add(child);
+                        disciplineNode.Nodes.Add(child);
 
                         continue;
                     }
@@ -326,11 +325,11 @@ namespace FilterConfig
                             TreeNode child = new TreeNode(m_localization.localize("IfcClassNames", el.Value), idx, idx);
                             child.Name = el.Value;
                             child.Tag = isUserCheck;
-                            nodeA.Nodes.Add(child);
+                            disciplineNode.Nodes.Add(child);
                         }
                     }
                 }
-                rootNode.Nodes.Add(node);
+                rootNode.Nodes.Add(professionNode);
             }
 
             return rootNode;
@@ -382,7 +381,7 @@ namespace FilterConfig
             }
         }
 
-        //Hanldes selection of child and parent tree nodes
+        //Handles selection of child and parent tree nodes
         public void vAfterCheckNode(TreeNode node, bool isUserCheck)
         {
             if (node.Parent != null)
@@ -448,7 +447,7 @@ namespace FilterConfig
                 return true;
             }
 
-            return !( String.IsNullOrEmpty(m_sPathToDefaultFilterConfigurations) || !File.Exists(Path.Combine(m_sPathToDefaultFilterConfigurations, sFileName + ".xml")));
+            return !String.IsNullOrEmpty(m_sPathToDefaultFilterConfigurations) && File.Exists(Path.Combine(m_sPathToDefaultFilterConfigurations, sFileName + ".xml"));
         }
 
         private Cache GetClashSetClass()
