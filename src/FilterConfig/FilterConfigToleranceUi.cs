@@ -82,10 +82,7 @@ namespace FilterConfig
 				double pipe_diameter = Math.Abs(parseNumber(m_textBoxPipes.Text));
 				double cable_diameter = Math.Abs(parseNumber(m_textBoxCable.Text));
 
-				ConfigurationSettings settings;
-				settings = new ConfigurationSettings(distance, pipe_diameter, cable_diameter);
-
-				m_config.Settings = settings;
+				m_config.Settings = new ConfigurationSettings(distance, pipe_diameter, cable_diameter);
                 m_filterConfigController.vUpdateConfigFilter(m_config,m_config);
 
 				this.Close();

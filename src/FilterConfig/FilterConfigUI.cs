@@ -278,7 +278,7 @@ namespace FilterConfig
         /// </summary>
         public Configuration getSelectedConfiguration()
         {
-            return (m_listView.SelectedItems.Count > 0 && m_listView.SelectedItems.Count <= 1) ?
+            return m_listView.SelectedItems.Count == 1 ?
                 (Configuration)m_listView.SelectedItems[0].Tag : null;
         }
 
@@ -412,7 +412,7 @@ namespace FilterConfig
         {
             Configuration configOld = (Configuration)m_listView.Items[e.Item].Tag;
             // A null label means the edit was cancelled. An unchanged name needs no work either.
-            if (e.Label == null || (e.Label != null && e.Label.Equals(configOld.DisplayName)))
+            if (e.Label == null || e.Label.Equals(configOld.DisplayName))
             {
                 return; // Name does not change
             }
