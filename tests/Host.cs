@@ -95,7 +95,7 @@ sealed class Host : IDisposable
         Open();
         Modal.Answer(() => Get<Button>("m_buttonNew").PerformClick(), Modal.Name("Fresh"));
         Modal.Answer(() => Get<ToolStripMenuItem>("deleteToolStripMenuItem").PerformClick(), Modal.Yes);
-        Assert.Equal(0, List.Items.Count);
+        Assert.Empty(List.Items);
     }
 
     public T Get<T>(string sField)
